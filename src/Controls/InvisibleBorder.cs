@@ -1,0 +1,12 @@
+using CYSAREX.ControlLib.Medias;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace CYSAREX.ControlLib.Controls
+{
+    /// <summary>
+    /// Same parameters as a dependency property change callback, so such a callback's arguments can
+    /// be passed straight through.
+    /// </summary>
+    public delegate void IsEditingPropertyChangedEventHandle(object sender, DependencyPropertyChangedEventArgs arg);
+}
