@@ -25,7 +25,7 @@ namespace CYSAREX.ControlLib.Controls
                 string url = Helpers.AttachedHelper.GetText(this);
                 if (!string.IsNullOrWhiteSpace(url))
                 {
-                    Common.Helper.WebSiteHelper.OpenWebSite(url);
+                    Helpers.ExplorerHelper.OpenWebSite(url);
                 }
             }
             else

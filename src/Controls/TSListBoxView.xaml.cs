@@ -8,7 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using TS.Common.Helper;
+using CYSAREX.Common.Helper;
 using TS.Foundation.Data;
 
 namespace CYSAREX.ControlLib.Controls

@@ -3,7 +3,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Windows.Media.Imaging;
-using TS.Common.Helper;
+using CYSAREX.Common.Helper;
 
 namespace CYSAREX.ControlLib.Converters
 {

@@ -237,7 +237,7 @@ namespace CYSAREX.ControlLib.Dialogs
         public static void ShowResult(string description, Window owner, bool isSuccess, string title = "", string detailDescription = "", string hyperlinkTip = "", string hyperlinkRichText = "", string hyperlinkAddress = "",
             Action actlinkClick = null, string buttonCancelContent = "Ok")
         {
-            EnumMessageImage messageImage = isSuccess ? EnumMessageImage.Success : EnumMessageImage.Error;
+            EnumMessageImage messageImage = isSuccess ? EnumMessageImage.OK : EnumMessageImage.Error;
             // The only button is the Cancel slot, and the returned click is discarded.
             ShowMessageBox(description, owner, EnumMessageButton.Cancel, messageImage, title, detailDescription,
                 hyperlinkTip, hyperlinkRichText, hyperlinkAddress, actlinkClick, "", "", buttonCancelContent);

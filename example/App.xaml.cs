@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace CYSAREX.ControlLib.Example
+{
+    public partial class App : Application
+    {
+    }
+}
