@@ -34,6 +34,10 @@ namespace CYSAREX.ControlLib.Controls
         /// re-evaluated on every enumeration.
         /// </summary>
         private IEnumerable<ISelectableItem> _showItems;
+        /// <summary>
+        /// Last queued worker update; each new one runs after it, so updates apply in call order.
+        /// </summary>
+        private Task _updateTask = Task.FromResult(0);
         
         public TSListBoxView()
         {
@@ -117,7 +121,7 @@ namespace CYSAREX.ControlLib.Controls
         {
             if (isUseThread)
             {
-                Task.Factory.StartNew(() =>
+                _updateTask = _updateTask.ContinueWith(tmpTask =>
                     {
                         LogHelper.WriteLog("TSListBoxView.InvokeUpdateList() in Thread.");
                         InvokeUpdateList(act, continueAct);
@@ -130,8 +134,9 @@ namespace CYSAREX.ControlLib.Controls
         }
 
         /// <summary>
-        /// Exceptions from the started callback or the action are logged and swallowed, so
-        /// EndUpdateList and the completion callbacks are skipped when the action fails.
+        /// The started callback runs on the UI thread. Exceptions from it or the action are logged
+        /// and swallowed, so EndUpdateList and the completion callbacks are skipped when the action
+        /// fails.
         /// </summary>
         private void InvokeUpdateList(Action act, Action continueAct)
         {
@@ -140,7 +145,7 @@ namespace CYSAREX.ControlLib.Controls
                 LogHelper.WriteTime("TSListBoxView.InvokeUpdateList() Started.");
                 if (this.ActionUpdateListStarted != null)
                 {
-                    this.ActionUpdateListStarted();
+                    Application.Current.Dispatcher.Invoke(this.ActionUpdateListStarted);
                 }
                 if (act != null)
                 {
@@ -228,10 +233,10 @@ namespace CYSAREX.ControlLib.Controls
             {
                 if (isMouseDown)
                 {///执行ListBox.SelectionChanged业务处理
-                    // Toggles rather than assigns, so both added and removed items flip
-                    // IsSelected; this keeps Ctrl and Shift clicks consistent with the model.
-                    ReverseSelected(e.AddedItems);
-                    ReverseSelected(e.RemovedItems);
+                    // Assigns rather than toggles, so items selected by SelectAll stay selected
+                    // when a click adds them, and Ctrl and Shift clicks match the model.
+                    SetSelected(e.AddedItems, true);
+                    SetSelected(e.RemovedItems, false);
                     // Cleared after one handled change so a single click is applied only once.
                     isMouseDown = false;
                     CheckSelected();
@@ -239,7 +244,7 @@ namespace CYSAREX.ControlLib.Controls
             }
         }
 
-        void ReverseSelected(IList items)
+        void SetSelected(IList items, bool isSelected)
         {
             if (items != null)
             {
@@ -248,7 +253,7 @@ namespace CYSAREX.ControlLib.Controls
                     ISelectableItem select = item as ISelectableItem;
                     if (select != null)
                     {
-                        select.IsSelected = !select.IsSelected;
+                        select.IsSelected = isSelected;
                     }
                 }
             }

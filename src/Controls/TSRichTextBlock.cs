@@ -161,15 +161,19 @@ namespace CYSAREX.ControlLib.Controls
 			{
 				var txt = Text;//替换的互斥问题
 
-				// Splitting on every phrase at once leaves the plain segments between phrases.
-				string[] arr = Text.Split(RichTexts.Select(p => p.DecorationText).ToArray(), StringSplitOptions.RemoveEmptyEntries);
+				// Splitting on every phrase at once leaves the plain segments between phrases. With no
+				// phrase to split on, the whole text is one segment, as Split would cut at whitespace.
+				string[] arr = RichTexts.Any(p => !string.IsNullOrEmpty(p.DecorationText))
+					? Text.Split(RichTexts.Select(p => p.DecorationText).ToArray(), StringSplitOptions.RemoveEmptyEntries)
+					: new[] { Text };
 				Dictionary<int, TSRichText> insertrichtext = new Dictionary<int, TSRichText>();
 
 				foreach (TSRichText rich in RichTexts)
 				{
 					rich.DataContext = this.DataContext;
-					// Only the first occurrence gets the element, but Replace masks every
-					// occurrence with '^' so later searches cannot match inside it.
+					// The first occurrence gets the element and each later one a plain copy of the
+					// phrase; Replace then masks every occurrence with '^' so later searches cannot
+					// match inside it.
 					if (!string.IsNullOrEmpty(rich.DecorationText) && txt.Contains(rich.DecorationText))
 					{
 						rich.StartIndex = txt.IndexOf(rich.DecorationText);
@@ -178,6 +182,8 @@ namespace CYSAREX.ControlLib.Controls
 						// leaves the previous Inlines in place because they are cleared only
 						// further down.
 						insertrichtext.Add(rich.StartIndex, rich);
+						for (int tmpStart = txt.IndexOf(rich.DecorationText, rich.StartIndex + rich.Length); tmpStart >= 0; tmpStart = txt.IndexOf(rich.DecorationText, tmpStart + rich.Length))
+							insertrichtext.Add(tmpStart, NewRichText(txt, tmpStart, rich.Length, true));
 						txt = txt.Replace(rich.DecorationText, new string('^', rich.DecorationText.Length));
 					}
 				}
@@ -186,7 +192,8 @@ namespace CYSAREX.ControlLib.Controls
 				foreach (var item in arr)
 				{
 					// Plain pieces are searched in the masked text, so they cannot land on a
-					// phrase.
+					// phrase. Only the piece found is masked, so a piece that occurs again, such as
+					// a single space, is found at its next place.
 					if (txt.Contains(item))
 					{
 						TSRichText rich = new TSRichText();
@@ -197,16 +204,14 @@ namespace CYSAREX.ControlLib.Controls
 						rich.EndInit();
 						insertrichtext.Add(rich.StartIndex, rich);
 						index++;
-						if (index != len && item == " ")
-							continue;
 						if (index == len)
 						{
-							txt = txt.Replace(item, new string('^', item.Length));
+							txt = txt.Remove(rich.StartIndex, item.Length).Insert(rich.StartIndex, new string('^', item.Length));
 							txt = txt.Replace(" ", new string('^', item.Length));
 						}
 						else
 						{
-							txt = txt.Replace(item, new string('^', item.Length));
+							txt = txt.Remove(rich.StartIndex, item.Length).Insert(rich.StartIndex, new string('^', item.Length));
 						}
 					}
 				}

@@ -47,9 +47,13 @@ namespace CYSAREX.ControlLib.Controls
 		private long waitcode = 0;
 		private void Timer_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			// The new count is written back to waitcode only when the queued action runs on the UI
-			// thread.
-			SetWaitTime(--waitcode);
+			// The count is read and lowered on the UI thread, where SetWaitTime writes it. A tick
+			// that arrives after the timer was stopped or the count reached zero is ignored.
+			Helpers.DispatcherHelper.UIThreadBeginInvoke(new Action(() =>
+			{
+				if (_timer.Enabled && waitcode > 0)
+					SetWaitTime(--waitcode);
+			}));
 		}
 
 		/// <summary>

@@ -24,7 +24,7 @@ namespace CYSAREX.ControlLib.Converters
             {
                 double tmpParD = 0;
                 //转换参数
-                if (double.TryParse(tmpPar, out tmpParD))
+                if (double.TryParse(tmpPar, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpParD))
                 {
                     if (tmpParD > 0)
                     {
@@ -67,7 +67,7 @@ namespace CYSAREX.ControlLib.Converters
             {
                 double tmpParD = 0;
                 //转换参数
-                if (double.TryParse(tmpPar, out tmpParD))
+                if (double.TryParse(tmpPar, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpParD))
                 {
                     if (tmpParD > 0)
                     {

@@ -36,7 +36,7 @@ namespace CYSAREX.ControlLib.Converters
                 // not parse gives Collapsed. Example: 3 with "3" is Visible, with "3|x" Collapsed.
                 var splitResult = parameter.ToString().Split('|');
 
-                var val = double.Parse(splitResult[0].Trim());
+                var val = double.Parse(splitResult[0].Trim(), CultureInfo.InvariantCulture);
 
                 if (splitResult.Length == 1)
                     return num == val ? Visibility.Visible : Visibility.Collapsed;

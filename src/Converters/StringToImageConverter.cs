@@ -99,8 +99,9 @@ namespace CYSAREX.ControlLib.Converters
         {
             BitmapSource defaultBitmapImage = null;
             // The file is read fully into memory so the stream can be closed before the image is
-            // used, leaving the file unlocked.
-            using (BinaryReader reader = new BinaryReader(File.Open(filePath, FileMode.Open)))
+            // used, leaving the file unlocked. It is opened for reading only and shared, so a
+            // read-only file or one open in another program still loads.
+            using (BinaryReader reader = new BinaryReader(File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 FileInfo fInfo = new FileInfo(filePath);
                 var numBytes = fInfo.Length;

@@ -20,8 +20,8 @@ namespace CYSAREX.ControlLib.Helpers
         /// <returns></returns>
         public static ExplorerHelper.FileType IsDirectory(string filePath)
         {
-            // The FileInfo constructor throws on an invalid path, so fi is never null below and
-            // Others is never returned here.
+            // The FileInfo constructor throws on an invalid path, so fi is never null below. A path
+            // that does not exist makes Attributes return -1 with every bit set, and gives Others.
             FileInfo fi = null;
             try
             {
@@ -31,13 +31,11 @@ namespace CYSAREX.ControlLib.Helpers
             {
                 throw ex;
             }
-            if (fi == null)
+            if (fi == null || (int)fi.Attributes == -1)
             {
                 return ExplorerHelper.FileType.Others;
             }
             FileAttributes attr = fi.Attributes;
-            // A path that does not exist makes Attributes return -1 with every bit set, and then
-            // the Directory bit counts as set here.
             if ((attr & FileAttributes.Directory) > 0)
             {
                 return ExplorerHelper.FileType.Directory;
@@ -87,9 +85,8 @@ namespace CYSAREX.ControlLib.Helpers
                 if (type == FileType.Directory)
                 {
                     DirectoryInfo di = new DirectoryInfo(path);
-                    // Only subfolders are counted. A folder that holds files but no subfolders
-                    // gives false.
-                    if (di.GetDirectories().Length > 0)
+                    // Files and subfolders both count.
+                    if (di.GetFileSystemInfos().Length > 0)
                         bHasItems = true;
                 }
             }

@@ -90,7 +90,7 @@ namespace CYSAREX.ControlLib.Helpers
                     }
                     // Restores a minimised owner so CenterOwner places the dialog over a visible
                     // window.
-                    if (window.Owner.WindowState == WindowState.Minimized)
+                    if (window.Owner != null && window.Owner.WindowState == WindowState.Minimized)
                     {
                         window.Owner.WindowState = WindowState.Normal;
                     }
@@ -112,8 +112,9 @@ namespace CYSAREX.ControlLib.Helpers
             {
                 try
                 {
-                    // Windows created but never shown are not loaded and are left open.
-                    if (window == showWindow || !window.IsLoaded)
+                    // Windows created but never shown are not loaded and are left open, and so is
+                    // the main window, which is not a dialog.
+                    if (window == showWindow || window == Application.Current.MainWindow || !window.IsLoaded)
                     {
                         continue;
                     }
