@@ -204,14 +204,10 @@ namespace CYSAREX.ControlLib.Controls
 						rich.EndInit();
 						insertrichtext.Add(rich.StartIndex, rich);
 						index++;
+						txt = txt.Remove(rich.StartIndex, item.Length).Insert(rich.StartIndex, new string('^', item.Length));
 						if (index == len)
 						{
-							txt = txt.Remove(rich.StartIndex, item.Length).Insert(rich.StartIndex, new string('^', item.Length));
 							txt = txt.Replace(" ", new string('^', item.Length));
-						}
-						else
-						{
-							txt = txt.Remove(rich.StartIndex, item.Length).Insert(rich.StartIndex, new string('^', item.Length));
 						}
 					}
 				}
