@@ -320,20 +320,20 @@ namespace CYSAREX.ControlLib.Controls
         /// Depth-first search of the visual tree; returns the first ScrollViewer found, or null if
         /// none exists yet.
         /// </summary>
-        private System.Windows.Controls.ScrollViewer GetChildScrollViewer(DependencyObject lb)
+        private System.Windows.Controls.ScrollViewer GetChildScrollViewer(DependencyObject parent)
         {
-            int count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(lb);
+            int count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(parent);
             for (int i = 0; i < count; i++)
             {
-                var v = System.Windows.Media.VisualTreeHelper.GetChild(lb, i);
-                var vv = v as System.Windows.Controls.ScrollViewer;
-                if (vv != null)
+                var tmpChild = System.Windows.Media.VisualTreeHelper.GetChild(parent, i);
+                var tmpScrollViewer = tmpChild as System.Windows.Controls.ScrollViewer;
+                if (tmpScrollViewer != null)
                 {
-                    return vv;
+                    return tmpScrollViewer;
                 }
                 else
                 {
-                    System.Windows.Controls.ScrollViewer result = GetChildScrollViewer(v);
+                    System.Windows.Controls.ScrollViewer result = GetChildScrollViewer(tmpChild);
                     if (result != null)
                     {
                         return result;

@@ -19,15 +19,15 @@ namespace CYSAREX.ControlLib.Controls
         {
             // Only children of the same parent Panel are affected. Under any other parent, no
             // other button changes.
-            var Panel = this.Parent as Panel;
-            if (Panel != null)
+            var tmpPanel = this.Parent as Panel;
+            if (tmpPanel != null)
             {
-                foreach (var radio in Panel.Children)
+                foreach (var radio in tmpPanel.Children)
                 {
                     var item = radio as TSRadioButton;
                     if (item != null && item != this)
                     {
-                       (item).IsChecked = null;
+                       item.IsChecked = null;
                     }
                 }
             }

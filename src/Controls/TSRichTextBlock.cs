@@ -146,9 +146,9 @@ namespace CYSAREX.ControlLib.Controls
 
 		private void AddRunText(string text, int startIndex, int count)
 		{
-			var set = new Run();
-			set.Text = text.Substring(startIndex, count);
-			Inlines.Add(set);
+			var tmpRun = new Run();
+			tmpRun.Text = text.Substring(startIndex, count);
+			Inlines.Add(tmpRun);
 		}
 		/// <summary>
 		/// Example: Text "Call 110 now" with phrase "110" is masked to "Call ^^^ now", and the

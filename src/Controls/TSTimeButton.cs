@@ -25,7 +25,7 @@ namespace CYSAREX.ControlLib.Controls
         public static readonly DependencyProperty TimeTextProperty = DependencyProperty.Register("TimeText", typeof(string), typeof(TSTimeButton), new PropertyMetadata(TimeTextChangeEvent));
         protected static void TimeTextChangeEvent(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            var c = (sender as TSTimeButton);
+            var c = sender as TSTimeButton;
             if (c != null)
                 c.OnTimeTextChanged(e);
         }

@@ -33,9 +33,9 @@ namespace CYSAREX.ControlLib.Dialogs
 
         private void TSRichText_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (DataContext is DialogModel sender1)
+            if (DataContext is DialogModel tmpModel)
             {
-                ExplorerHelper.OpenWebSite(sender1.HyperlinkAddress);
+                ExplorerHelper.OpenWebSite(tmpModel.HyperlinkAddress);
                 LinkClick?.Invoke();
             }
         }
@@ -97,7 +97,7 @@ namespace CYSAREX.ControlLib.Dialogs
                    }
                    // Example: Yes | Cancel shows Cancel and Yes and collapses No. The layout
                    // orders them Cancel, No, Yes from the left.
-                   DialogModel sender = new DialogModel()
+                   DialogModel tmpModel = new DialogModel()
                    {
                        BtnCancelVisibility = (buttons & EnumMessageButton.Cancel) == EnumMessageButton.Cancel ? Visibility.Visible : System.Windows.Visibility.Collapsed,
                        BtnYesVisibility = (buttons & EnumMessageButton.Yes) == EnumMessageButton.Yes ? Visibility.Visible : System.Windows.Visibility.Collapsed,
@@ -117,9 +117,9 @@ namespace CYSAREX.ControlLib.Dialogs
                    {
                        hyperlinkRichText = hyperlinkTip;
                    }
-                   sender.HyperlinkRichText = hyperlinkRichText;
-                   sender.HyperlinkAddress = hyperlinkAddress;
-                   _staticWin.DataContext = sender;
+                   tmpModel.HyperlinkRichText = hyperlinkRichText;
+                   tmpModel.HyperlinkAddress = hyperlinkAddress;
+                   _staticWin.DataContext = tmpModel;
                    _staticWin.LinkClick = actlinkClick;
                    // Only the call that showed the box blocks here and reads the click. A call
                    // that found it open returns None.
@@ -201,7 +201,7 @@ namespace CYSAREX.ControlLib.Dialogs
                         _staticWin.Owner = System.Windows.Application.Current.MainWindow;
                     }
                 }
-                DialogModel sender = new DialogModel()
+                DialogModel tmpModel = new DialogModel()
                 {
                     BtnCancelVisibility = (buttons & EnumMessageButton.Cancel) == EnumMessageButton.Cancel ? Visibility.Visible : System.Windows.Visibility.Collapsed,
                     BtnYesVisibility = (buttons & EnumMessageButton.Yes) == EnumMessageButton.Yes ? Visibility.Visible : System.Windows.Visibility.Collapsed,
@@ -219,9 +219,9 @@ namespace CYSAREX.ControlLib.Dialogs
                 {
                     hyperlinkRichText = hyperlinkTip;
                 }
-                sender.HyperlinkRichText = hyperlinkRichText;
-                sender.HyperlinkAddress = hyperlinkAddress;
-                _staticWin.DataContext = sender;
+                tmpModel.HyperlinkRichText = hyperlinkRichText;
+                tmpModel.HyperlinkAddress = hyperlinkAddress;
+                _staticWin.DataContext = tmpModel;
                 _staticWin.LinkClick = actlinkClick;
                 if (!(_staticWin.IsLoaded))
                 {
