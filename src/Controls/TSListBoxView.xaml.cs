@@ -28,7 +28,7 @@ namespace CYSAREX.ControlLib.Controls
         /// Unfiltered source kept so Where always filters from the full list, not from the previous
         /// result.
         /// </summary>
-        private IEnumerable<ISelectableItem> _orignalItems;
+        private IEnumerable<ISelectableItem> _originalItems;
         /// <summary>
         /// Currently displayed sequence after sort or filter; it may be a deferred LINQ query,
         /// re-evaluated on every enumeration.
@@ -72,7 +72,7 @@ namespace CYSAREX.ControlLib.Controls
         /// </summary>
         void TSListBoxView_Unloaded(object sender, RoutedEventArgs e)
         {
-            _orignalItems = null;
+            _originalItems = null;
             _showItems = null;
         }
 
@@ -352,7 +352,7 @@ namespace CYSAREX.ControlLib.Controls
                     LogHelper.WriteTime("TSListBoxView.LoadData() Started.");
                     // Both fields point to the same sequence, so a reload resets any earlier sort
                     // or filter.
-                    _orignalItems = attachmentItems;
+                    _originalItems = attachmentItems;
                     _showItems = attachmentItems;
                     LogHelper.WriteTime("TSListBoxView.LoadData() Ended.");
                 });
@@ -405,7 +405,7 @@ namespace CYSAREX.ControlLib.Controls
                     LogHelper.WriteTime("TSListBoxView.Where() Started.");
                     IEnumerable<ISelectableItem> resultItems = null;
                     // Filters the original list, so an earlier sort is discarded.
-                    resultItems = _orignalItems.Where(predicate);
+                    resultItems = _originalItems.Where(predicate);
                     _showItems = resultItems;
                     LogHelper.WriteTime("TSListBoxView.Where() Ended.");
                 }, isUseThread: true, continueAct: this.ActionSearchCompleted);

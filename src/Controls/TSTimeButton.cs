@@ -44,15 +44,15 @@ namespace CYSAREX.ControlLib.Controls
 			_timer.Interval = 1000;
 		}
 
-		private long waitcode = 0;
+		private long _waitSeconds = 0;
 		private void Timer_Elapsed(object sender, ElapsedEventArgs e)
 		{
 			// The count is read and lowered on the UI thread, where SetWaitTime writes it. A tick
 			// that arrives after the timer was stopped or the count reached zero is ignored.
 			Helpers.DispatcherHelper.UIThreadBeginInvoke(new Action(() =>
 			{
-				if (_timer.Enabled && waitcode > 0)
-					SetWaitTime(--waitcode);
+				if (_timer.Enabled && _waitSeconds > 0)
+					SetWaitTime(--_waitSeconds);
 			}));
 		}
 
@@ -84,8 +84,8 @@ namespace CYSAREX.ControlLib.Controls
                     this.IsEnabled = false;
                     _timer.Start();
                 }
-                waitcode = seconds;
-                this.TimeText = ConvertTimeString(waitcode);
+                _waitSeconds = seconds;
+                this.TimeText = ConvertTimeString(_waitSeconds);
             }),System.Windows.Threading.DispatcherPriority.Normal);
 		}
 
@@ -93,17 +93,17 @@ namespace CYSAREX.ControlLib.Controls
 		/// Examples: 3725 gives "(1:2:5）", 65 gives "(1:5）", 9 gives "(9）". Parts are not
 		/// zero-padded, and the closing bracket is the full-width form.
 		/// </summary>
-		private string ConvertTimeString(long waitcode)
+		private string ConvertTimeString(long totalSeconds)
 		{
 			StringBuilder sb = new StringBuilder();
-			var justhour = waitcode / 3600;
-			if (justhour > 0)
-				sb.Append(string.Format("{0}:", justhour));
-			var hourother = waitcode % 3600;
-			var minuts = hourother / 60;
-			if (minuts > 0 || justhour > 0)
-				sb.Append(string.Format("{0}:", minuts));
-			var seconds = hourother % 60;
+			var hours = totalSeconds / 3600;
+			if (hours > 0)
+				sb.Append(string.Format("{0}:", hours));
+			var secondsInHour = totalSeconds % 3600;
+			var minutes = secondsInHour / 60;
+			if (minutes > 0 || hours > 0)
+				sb.Append(string.Format("{0}:", minutes));
+			var seconds = secondsInHour % 60;
 			sb.Append(seconds.ToString());
 			return string.Format("({0}）", sb);
 		}

@@ -31,16 +31,16 @@ namespace CYSAREX.ControlLib.Converters
                 // under the current culture. Example: "ok" with "OK|Done" is Visible, and a
                 // trailing "|" lets a null or empty value match.
                 var splitResult = parameter.ToString().Split('|');
-                var isCountain = false;
+                var isContained = false;
                 foreach (var item in splitResult)
                 {
                     if (tmpValue.Equals(item, StringComparison.CurrentCultureIgnoreCase))
                     {
-                        isCountain = true;
+                        isContained = true;
                         break;
                     }
                 }
-                return isCountain ? Visibility.Visible : Visibility.Collapsed;
+                return isContained ? Visibility.Visible : Visibility.Collapsed;
 
             }
             catch

@@ -51,26 +51,26 @@ namespace CYSAREX.ControlLib.Converters
         /// <returns>文件大小</returns>
         public string FromSizeToStorage(ulong tempSize)
         {
-            string mStroge = null;
+            string tmpStorage = null;
             // The thresholds are strictly greater, so exactly 1024 shows "1024 Byte". 1536 gives
             // "1.50 KB" and 1572864 gives "1.50 MB", always with a dot separator.
             if (tempSize > UNIT_GB)
             {
-                mStroge = (Math.Round((tempSize / UNIT_GB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " GB";
+                tmpStorage = (Math.Round((tempSize / UNIT_GB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " GB";
             }
             else if (tempSize > UNIT_MB)
             {
-                mStroge = (Math.Round((tempSize / UNIT_MB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " MB";
+                tmpStorage = (Math.Round((tempSize / UNIT_MB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " MB";
             }
             else if (tempSize > UNIT_KB)
             {
-                mStroge = (Math.Round((tempSize / UNIT_KB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " KB";
+                tmpStorage = (Math.Round((tempSize / UNIT_KB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " KB";
             }
             else
             {
-                mStroge = tempSize.ToString() + " Byte";
+                tmpStorage = tempSize.ToString() + " Byte";
             }
-            return mStroge;
+            return tmpStorage;
         }
         /// <summary>
         /// 由大小算出对应的存储容量
@@ -79,29 +79,29 @@ namespace CYSAREX.ControlLib.Converters
         /// <returns>文件大小</returns>
         public string FromSizeToStorage(long tempSize)
         {
-            string mStroge = null;
+            string tmpStorage = null;
             if (tempSize > UNIT_GB)
             {
-                mStroge = (Math.Round((tempSize / UNIT_GB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " GB";
+                tmpStorage = (Math.Round((tempSize / UNIT_GB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " GB";
             }
             else if (tempSize > UNIT_MB)
             {
-                mStroge = (Math.Round((tempSize / UNIT_MB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " MB";
+                tmpStorage = (Math.Round((tempSize / UNIT_MB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " MB";
             }
             else if (tempSize > UNIT_KB)
             {
-                mStroge = (Math.Round((tempSize / UNIT_KB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " KB";
+                tmpStorage = (Math.Round((tempSize / UNIT_KB), 2)).ToString("F2", CultureInfo.InvariantCulture) + " KB";
             }
             else if (tempSize >= 0)
             {
-                mStroge = tempSize.ToString() + " Byte";
+                tmpStorage = tempSize.ToString() + " Byte";
             }
             else
             {
                 // Only this long overload can receive a negative size, and it shows "---".
-                mStroge = "---";
+                tmpStorage = "---";
             }
-            return mStroge;
+            return tmpStorage;
         }
     }
 }

@@ -27,16 +27,16 @@ namespace CYSAREX.ControlLib.Converters
         {
             // Fallback order is the bound value, then the converter parameter, then
             // GetDefaultImage; each step runs only if the previous one produced no bitmap.
-            BitmapSource bitmap = GetBitMapImge(value);
+            BitmapSource bitmap = GetBitmapImage(value);
             if (bitmap == null && parameter != null)
             {
-                bitmap = GetBitMapImge(parameter);
+                bitmap = GetBitmapImage(parameter);
             }
 
             if (bitmap == null)
             {
                 var defaultImage = GetDefaultImage();
-                bitmap = GetBitMapImge(defaultImage);
+                bitmap = GetBitmapImage(defaultImage);
             }
 
             return bitmap;
@@ -56,7 +56,7 @@ namespace CYSAREX.ControlLib.Converters
         /// Any exception while resolving or decoding is logged and swallowed, so a bad path yields
         /// null and lets the caller fall through to the next source.
         /// </summary>
-        private BitmapSource GetBitMapImge(object value)
+        private BitmapSource GetBitmapImage(object value)
         {
             try
             {
@@ -90,7 +90,7 @@ namespace CYSAREX.ControlLib.Converters
             }
             catch (Exception e)
             {
-                LogHelper.WriteTestExceptionLog("GetBitMapImge Exception", e);
+                LogHelper.WriteTestExceptionLog("GetBitmapImage Exception", e);
             }
             return null;
         }
