@@ -1,6 +1,4 @@
-using CYSAREX.ControlLib.Medias;
 using System.Windows;
-using System.Windows.Controls;
 
 namespace CYSAREX.ControlLib.Controls
 {
