@@ -381,18 +381,16 @@ namespace CYSAREX.ControlLib.Controls
             this.UpdateList(() =>
                 {
                     LogHelper.WriteTime("TSListBoxView.Sort() Started.");
-                    IOrderedEnumerable<ISelectableItem> resultItems = null;
                     if (direction == ListSortDirection.Ascending)
                     {
                         // Sorts the current view, so an active filter is kept; a later Where
                         // starts again from the unsorted original.
-                        resultItems = _showItems.OrderBy(keySelector);
+                        _showItems = _showItems.OrderBy(keySelector);
                     }
                     else
                     {
-                        resultItems = _showItems.OrderByDescending(keySelector);
+                        _showItems = _showItems.OrderByDescending(keySelector);
                     }
-                    _showItems = resultItems;
                     LogHelper.WriteTime("TSListBoxView.Sort() Ended.");
                 }, isClearFirst: false, isUseThread: true, continueAct: this.ActionSortCompleted);
         }
@@ -403,10 +401,8 @@ namespace CYSAREX.ControlLib.Controls
             this.UpdateList(() =>
                 {
                     LogHelper.WriteTime("TSListBoxView.Where() Started.");
-                    IEnumerable<ISelectableItem> resultItems = null;
                     // Filters the original list, so an earlier sort is discarded.
-                    resultItems = _originalItems.Where(predicate);
-                    _showItems = resultItems;
+                    _showItems = _originalItems.Where(predicate);
                     LogHelper.WriteTime("TSListBoxView.Where() Ended.");
                 }, isUseThread: true, continueAct: this.ActionSearchCompleted);
         }

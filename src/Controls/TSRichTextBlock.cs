@@ -76,7 +76,7 @@ namespace CYSAREX.ControlLib.Controls
 			}));
 		}
 
-		private void GenerateText2()
+		private void GenerateTextWithRuns()
 		{
 			try
 			{

@@ -29,7 +29,7 @@ namespace CYSAREX.ControlLib.Helpers
             {
                 // Exceptions from the action are logged and swallowed, so the caller cannot tell
                 // whether the action ran.
-                LogHelper.Error("DispatcherHelper.OnUIThreadl:", e);
+                LogHelper.Error("DispatcherHelper.OnUIThread:", e);
             }
         }
 
