@@ -188,7 +188,6 @@ namespace CYSAREX.ControlLib.Controls
 					}
 				}
 
-				int index = 0, len = arr.Length;
 				foreach (var item in arr)
 				{
 					// Plain pieces are searched in the masked text, so they cannot land on a
@@ -203,12 +202,7 @@ namespace CYSAREX.ControlLib.Controls
 						rich.DecorationText = item;
 						rich.EndInit();
 						insertrichtext.Add(rich.StartIndex, rich);
-						index++;
 						txt = txt.Remove(rich.StartIndex, item.Length).Insert(rich.StartIndex, new string('^', item.Length));
-						if (index == len)
-						{
-							txt = txt.Replace(" ", new string('^', item.Length));
-						}
 					}
 				}
 
